@@ -111,6 +111,13 @@ namespace dalrimex.Document.Core.Tests {
             };
             db.Refused(Unique, Copy(sender.MailTemplateId));
             db.Save(Copy(Guid.NewGuid()));
+
+            // A second client-wide sender, with the event, module version and template left null, is refused too.
+            var clientWide = NewSender();
+            db.Save(clientWide);
+            var second = NewSender();
+            second.ClientId = clientWide.ClientId;
+            db.Refused(Unique, second);
         }
 
         [Fact]

@@ -44,14 +44,14 @@ public abstract class MailSenderConfiguration<TMailSender> : IEntityTypeConfigur
         builder.HasKey(t => t.Id);
 
         // One sender per client, event, module version and template combination; inserting a
-        // second row with the same four values fails with a unique violation.
+        // second row with the same four values fails with a unique violation, nulls counting as equal.
         builder.HasIndex(t => new
         {
             t.ClientId,
             t.OperationId,
             t.PlatformModuleVersionId,
             t.MailTemplateId
-        }).IsUnique();
+        }).IsUnique().AreNullsDistinct(false);
 
         // The database fills the Id with uuid_generate_v4(), which needs the uuid-ossp extension
         // to be installed in PostgreSQL.
