@@ -1,4 +1,3 @@
-using System.Text.Json;
 using dalrimex.Core.Extensions.Persistence;
 using dalrimex.Document.Core.Domain.Contents;
 using Microsoft.EntityFrameworkCore;
